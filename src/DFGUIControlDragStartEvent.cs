@@ -1,0 +1,84 @@
+using HutongGames.PlayMaker;
+using UnityEngine;
+
+/// <summary>
+/// Waits while its state is active for the control's DragStart event; it subscribes on enter and
+/// unsubscribes on exit.
+/// </summary>
+[ActionCategory("Daikon Forge GUI - Control")]
+[Tooltip("Sends an FSM event when a component's DragStart event is raised")]
+public sealed class DFGUIControlDragStartEvent : FsmStateAction
+{
+	
+	private dfControl cachedTarget;
+	
+	[Tooltip("The dfControl instance")]
+	[RequiredField]
+	[CheckForComponent( typeof( dfControl ) )]
+	public FsmOwnerDefault target;
+	
+	[Tooltip("If there is more than one dfControl component on the GameObject, drag the specific instance onto this slot. Leave blank otherwise.")]
+	public dfControl targetComponent;
+
+	[RequiredField]
+	[Tooltip("The FSM event to send when the event is raised.")]
+	public FsmEvent sendEvent;
+
+	[Tooltip("If checked, the event will be broadcast globally")]
+	public bool broadcastEvent;
+
+	public bool finishWhenEventFired;
+
+	// Storage for the raised control
+	[UIHint(UIHint.Variable)]
+	public FsmObject _control;
+
+	// Storage for the raised event args
+	[UIHint(UIHint.Variable)]
+	public object _dragEvent;
+
+	public override void Reset()
+	{
+		cachedTarget = null;
+		target = null;
+		sendEvent = null;
+		_control = null;
+		_dragEvent = null;
+	}
+
+	public override void OnEnter()
+	{
+		// An explicitly assigned component wins; otherwise the first dfControl on the
+		// owner-default GameObject is used.
+		cachedTarget = targetComponent ?? this.Fsm.GetOwnerDefaultTarget( this.target ).GetComponent<dfControl>();
+		cachedTarget.DragStart += this.OnEventRaised;
+	}
+
+	public override void OnExit()
+	{
+		// Unsubscribes from the same control cached in OnEnter, so the handler stops once the
+		// state exits.
+		cachedTarget.DragStart -= this.OnEventRaised;
+		cachedTarget = null;
+	}
+
+	private void OnEventRaised( dfControl control, dfDragEventArgs dragEvent )
+	{
+		// Control and drag data are stored before the event is sent, so the states that react can
+		// read them.
+		_control = control;
+		_dragEvent = dragEvent;
+		if( this.broadcastEvent )
+		{
+			PlayMakerFSM.BroadcastEvent( this.sendEvent );
+		}
+		else
+		{
+			this.Fsm.Event( this.sendEvent );
+		}
+		// Finishing happens after the event is sent, never in place of sending it.
+		if( finishWhenEventFired )
+			Finish();
+	}
+
+}

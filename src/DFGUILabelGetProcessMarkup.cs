@@ -1,0 +1,54 @@
+using UnityEngine;
+using HutongGames.PlayMaker;
+using HutongGames.PlayMaker.Actions;
+
+[ActionCategory("Daikon Forge GUI - Label"), Tooltip("Gets the component's ProcessMarkup property")]
+public sealed class DFGUILabelGetProcessMarkup : FsmStateAction {
+
+		private dfLabel cachedTarget;
+
+	    [CheckForComponent(typeof(dfLabel))
+	        , RequiredField
+	        , Tooltip(@"The GameObject containing the dfLabel instance")]
+		public FsmOwnerDefault target;
+
+	    [Tooltip(@"If there is more than one dfLabel component on the GameObject, drag the specific instance onto this slot. Leave blank otherwise.")]
+		public dfLabel targetComponent;
+        
+	    [RequiredField, UIHint(UIHint.Variable)
+	        , Tooltip(@"Stores the ProcessMarkup value")]
+		public FsmBool storeProcessMarkup;
+		
+	    [Tooltip("If checked, the action runs each frame.")]
+		public bool everyFrame;
+		
+		public override void Reset()
+		{
+			cachedTarget 	= null;
+			target 			= null;
+			storeProcessMarkup 	= new FsmBool(  );
+			everyFrame 		= false;
+		}
+
+		public override void OnEnter()
+		{
+			cachedTarget 	= targetComponent ?? Fsm.GetOwnerDefaultTarget(target).GetComponent<dfLabel>();
+
+			storeProcessMarkup.Value = cachedTarget.ProcessMarkup;
+
+			if ( !everyFrame )
+				Finish();
+		}
+
+		public override void OnUpdate ()
+		{
+			if ( everyFrame )
+				storeProcessMarkup.Value = cachedTarget.ProcessMarkup;
+		}
+
+		public override void OnExit ()
+		{
+			cachedTarget = null;
+		}
+
+}

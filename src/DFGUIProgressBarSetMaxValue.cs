@@ -1,0 +1,85 @@
+using HutongGames.PlayMaker;
+using UnityEngine;
+
+/// <summary>
+/// Writes a Float variable into the progress bar's MaxValue. When resetOnExit is set, the maximum
+/// it had before the state is put back on exit.
+/// </summary>
+[Tooltip("Sets the component's MaxValue property")]
+[ActionCategory("Daikon Forge GUI - ProgressBar")]
+public sealed class DFGUIProgressBarSetMaxValue : FsmStateAction {
+	
+	[RequiredField]
+	[CheckForComponent(typeof(dfProgressBar))]
+	[Tooltip("The GameObject containing the dfProgressBar instance")]
+	public FsmOwnerDefault target;
+
+	[Tooltip("If there is more than one dfProgressBar component on the GameObject, drag the specific instance onto this slot. Leave blank otherwise.")]
+	public dfProgressBar targetComponent;
+	
+	[RequiredField]
+	[Tooltip("Stores the MaxValue value")]
+	public FsmFloat storeMaxValue;
+	
+	[Tooltip("If checked, the action runs each frame.")]
+	public bool everyFrame;
+	
+	[Tooltip("If checked, resets the value of MaxValue when exiting.")]
+	public bool resetOnExit;
+
+	private float _previousValue;
+	private dfProgressBar cachedTarget;
+
+	public override void Reset() {
+		cachedTarget = null;
+		target = null;
+		_previousValue = 0f;
+		storeMaxValue = new FsmFloat();
+		everyFrame = false;
+		resetOnExit = false;
+	}
+
+	public override void OnEnter() {
+
+		cachedTarget = targetComponent ?? Fsm.GetOwnerDefaultTarget(target).GetComponent<dfProgressBar>();
+
+		// The old maximum is captured before line 433 overwrites it. Reading it afterwards would
+		// make the restore a no-op.
+		if (resetOnExit) {
+
+			_previousValue = cachedTarget.MaxValue;
+
+		}		
+
+		cachedTarget.MaxValue = storeMaxValue.Value;
+
+		if (!everyFrame)
+			Finish();
+		
+	}
+
+	public override void OnUpdate() {
+
+		// Writing again each frame means a change to the Float variable takes effect while the
+		// state stays active.
+		if (everyFrame)
+			cachedTarget.MaxValue = storeMaxValue.Value;
+			
+	}
+
+	public override void OnExit() {
+
+		// The restore must run while cachedTarget is still set, so it comes before the fields are
+		// cleared.
+		if (resetOnExit) {
+
+			cachedTarget.MaxValue = _previousValue;
+
+		}		
+
+		_previousValue = 0f;
+		cachedTarget = null;
+
+	}
+
+}

@@ -1,0 +1,100 @@
+using HutongGames.PlayMaker;
+
+/// <summary>
+/// Sends an FSM event when a component's ValueChanged event is raised
+/// </summary>
+[ActionCategory("Daikon Forge GUI - Slider")]
+
+[Tooltip("Sends an FSM event when a component's ValueChanged event is raised")]
+public sealed class DFGUISliderValueChangedEvent : FsmStateAction
+{
+
+
+	private dfSlider cachedTarget;
+
+    [Tooltip("The dfSlider instance")]
+	[CheckForComponent(typeof(dfSlider))]
+	[RequiredField]
+	public FsmOwnerDefault target;
+
+    [Tooltip("If there is more than one dfSlider component on the GameObject, drag the specific instance onto this slot. Leave blank otherwise.")]
+    public dfSlider targetComponent;
+
+	[RequiredField]
+	[Tooltip("The FSM event to send when the event is raised.")]
+	public FsmEvent sendEvent;
+
+    [Tooltip("If checked, the event will be broadcast globally")]
+    public bool broadcastEvent = false;
+
+	public bool finishWhenEventFired = false;
+
+    [UIHint(UIHint.Variable)]
+    public FsmObject _control;
+
+    [UIHint(UIHint.Variable)]
+    public FsmFloat _value;
+
+	/// <summary>
+	/// Reset the action to default values
+	/// </summary>
+	public override void Reset()
+	{
+		cachedTarget = null;
+		target = null;
+		sendEvent = null;
+        _control = null;
+        _value = null;
+	}
+
+	/// <summary>
+	/// Called when the action is entered by the FSM at runtime
+	/// </summary>
+	public override void OnEnter()
+	{
+        // An explicitly assigned targetComponent takes precedence; otherwise the first dfSlider on
+        // the owner default target is used.
+        cachedTarget = targetComponent ?? Fsm.GetOwnerDefaultTarget(target).GetComponent<dfSlider>();
+		// The action never calls Finish here; it stays active and waits for the slider to raise
+		// ValueChanged.
+		cachedTarget.ValueChanged += OnEventRaised;
+	}
+
+	/// <summary>
+	/// Called when the action exits.
+	/// </summary>
+	public override void OnExit()
+	{
+        // Unsubscribes from the same component it subscribed to, so the handler stops firing once
+        // the state is left.
+        cachedTarget.ValueChanged -= OnEventRaised;
+		cachedTarget = null;
+	}
+
+    /// <summary>
+    /// Stores the sender and new value before sending the event, so the state that handles the
+    /// event can read them.
+    /// </summary>
+    private void OnEventRaised(dfControl control, float value)
+	{
+        _control = control;
+        _value = value;
+
+        // Broadcasting reaches every FSM; otherwise only this FSM receives the event.
+        if (broadcastEvent)
+        {
+            PlayMakerFSM.BroadcastEvent(sendEvent);
+        }
+        else
+        {
+            Fsm.Event(sendEvent);
+        }
+
+        // Finishes only after the event has been sent; otherwise the action keeps listening for
+        // further changes.
+        if (finishWhenEventFired)
+		{
+			Finish();
+		}
+	}
+}
