@@ -1,6 +1,5 @@
 using HutongGames.PlayMaker;
 using UnityEngine;
-using Tooltip = HutongGames.PlayMaker.TooltipAttribute;
 
 /// <summary>
 /// Sets the component's ThumbOffset property

@@ -24,6 +24,23 @@ public class dfControl : MonoBehaviour
 
 	#endregion
 
+	#region Size and position
+
+	/// <summary>
+	/// The control's width; with Height its size, reaching from Position along x and y.
+	/// </summary>
+	public float Width { get; set; }
+
+	/// <summary>
+	/// The control's corner: its GameObject's position in the scene.
+	/// </summary>
+	public Vector3 Position
+	{
+		get { return this.transform.position; }
+	}
+
+	#endregion
+
 	#region Enabled and visible
 
 	private bool isEnabled = true;
