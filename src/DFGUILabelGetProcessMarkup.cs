@@ -1,6 +1,5 @@
 using UnityEngine;
 using HutongGames.PlayMaker;
-using HutongGames.PlayMaker.Actions;
 
 [ActionCategory("Daikon Forge GUI - Label"), Tooltip("Gets the component's ProcessMarkup property")]
 public sealed class DFGUILabelGetProcessMarkup : FsmStateAction {

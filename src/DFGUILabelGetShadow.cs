@@ -1,6 +1,5 @@
 using UnityEngine;
 using HutongGames.PlayMaker;
-using HutongGames.PlayMaker.Actions;
 
 [ActionCategory("Daikon Forge GUI - Label"), Tooltip("Gets the component's Shadow property")]
 public sealed class DFGUILabelGetShadow : FsmStateAction {

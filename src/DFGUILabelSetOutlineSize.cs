@@ -1,6 +1,5 @@
 using UnityEngine;
 using HutongGames.PlayMaker;
-using HutongGames.PlayMaker.Actions;
 
 [ActionCategory("Daikon Forge GUI - Label"), Tooltip("Sets the component's OutlineSize property")]
 public sealed class DFGUILabelSetOutlineSize : FsmStateAction {

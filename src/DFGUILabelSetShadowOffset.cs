@@ -1,6 +1,5 @@
 using UnityEngine;
 using HutongGames.PlayMaker;
-using HutongGames.PlayMaker.Actions;
 
 [ActionCategory("Daikon Forge GUI - Label"), Tooltip("Sets the component's ShadowOffset property")]
 public sealed class DFGUILabelSetShadowOffset : FsmStateAction {
