@@ -2,6 +2,7 @@
 // Control actions use, and a few input entry points through which the host's part plays the
 // library's input handling (focus, mouse, keys, drag). It draws nothing.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -27,16 +28,24 @@ public class dfControl : MonoBehaviour
 	#region Size and position
 
 	/// <summary>
-	/// The control's width; with Height its size, reaching from Position along x and y.
+	/// The control's width; with Height its size, reaching from its GameObject's position along x
+	/// and y.
 	/// </summary>
 	public float Width { get; set; }
 
 	/// <summary>
-	/// The control's corner: its GameObject's position in the scene.
+	/// The controls on the GameObjects right under this one, in the order of the hierarchy.
 	/// </summary>
-	public Vector3 Position
+	protected List<dfControl> ChildControls()
 	{
-		get { return this.transform.position; }
+		var controls = new List<dfControl>();
+		for( int i = 0; i < this.transform.childCount; i++ )
+		{
+			var control = this.transform.GetChild( i ).GetComponent<dfControl>();
+			if( control != null )
+				controls.Add( control );
+		}
+		return controls;
 	}
 
 	#endregion

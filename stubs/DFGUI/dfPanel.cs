@@ -18,13 +18,10 @@ public class dfPanel : dfControl
 	{
 		float width = 0f;
 		float height = 0f;
-		for( int i = 0; i < this.transform.childCount; i++ )
+		foreach( var child in this.ChildControls() )
 		{
-			var child = this.transform.GetChild( i ).GetComponent<dfControl>();
-			if( child == null )
-				continue;
-			width = Math.Max( width, child.Position.x + child.Width - this.Position.x );
-			height = Math.Max( height, child.Position.y + child.Height - this.Position.y );
+			width = Math.Max( width, child.transform.position.x + child.Width - this.transform.position.x );
+			height = Math.Max( height, child.transform.position.y + child.Height - this.transform.position.y );
 		}
 		this.Width = width;
 		this.Height = height;

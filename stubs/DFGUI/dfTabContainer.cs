@@ -1,7 +1,6 @@
 // Stand-in for the GUI library's tab container (dfTabContainer): the members the TabContainer
 // actions use. Its pages are its child controls, in order; the selected page alone is shown.
 using System;
-using System.Collections.Generic;
 
 /// <summary>
 /// A stack of pages (the child controls, in order) of which the selected one is shown.
@@ -31,7 +30,7 @@ public class dfTabContainer : dfControl
 		{
 			bool changed = value != this.selectedIndex;
 			this.selectedIndex = value;
-			var pages = this.Pages();
+			var pages = this.ChildControls();
 			for( int i = 0; i < pages.Count; i++ )
 			{
 				pages[ i ].IsVisible = i == value;
@@ -39,21 +38,6 @@ public class dfTabContainer : dfControl
 			if( changed )
 				this.SelectedIndexChanged?.Invoke( this, value );
 		}
-	}
-
-	/// <summary>
-	/// The child controls, in the order of the children in the hierarchy.
-	/// </summary>
-	private List<dfControl> Pages()
-	{
-		var pages = new List<dfControl>();
-		for( int i = 0; i < this.transform.childCount; i++ )
-		{
-			var page = this.transform.GetChild( i ).GetComponent<dfControl>();
-			if( page != null )
-				pages.Add( page );
-		}
-		return pages;
 	}
 
 	#endregion

@@ -1,7 +1,6 @@
 // Stand-in for the GUI library's tab strip (dfTabstrip): the members the Tabstrip actions use. Its
 // tabs are its child controls, in order; one index is selected, and a tab can be switched off and on.
 using System;
-using System.Collections.Generic;
 
 /// <summary>
 /// A row of tabs (the child controls, in order) with a selected index.
@@ -46,7 +45,7 @@ public class dfTabstrip : dfControl
 	/// </summary>
 	public void DisableTab( int index )
 	{
-		this.Tabs()[ index ].IsEnabled = false;
+		this.ChildControls()[ index ].IsEnabled = false;
 	}
 
 	/// <summary>
@@ -54,22 +53,7 @@ public class dfTabstrip : dfControl
 	/// </summary>
 	public void EnableTab( int index )
 	{
-		this.Tabs()[ index ].IsEnabled = true;
-	}
-
-	/// <summary>
-	/// The child controls, in the order of the children in the hierarchy.
-	/// </summary>
-	private List<dfControl> Tabs()
-	{
-		var tabs = new List<dfControl>();
-		for( int i = 0; i < this.transform.childCount; i++ )
-		{
-			var tab = this.transform.GetChild( i ).GetComponent<dfControl>();
-			if( tab != null )
-				tabs.Add( tab );
-		}
-		return tabs;
+		this.ChildControls()[ index ].IsEnabled = true;
 	}
 
 	#endregion
