@@ -1,0 +1,160 @@
+// Stand-in for the GUI library's tween group (dfTweenGroup): it plays, stops and resets its enabled
+// member tweens together, switches members on and off by name, and tells when the members it
+// played have all completed.
+using System.Collections.Generic;
+
+/// <summary>
+/// A group of tweens played together.
+/// </summary>
+public class dfTweenGroup : dfTweenPlayableBase
+{
+	#region Events
+
+	public event TweenNotification TweenStarted;
+
+	public event TweenNotification TweenStopped;
+
+	/// <summary>
+	/// Declared for the actions that listen to it; this stand-in has no group pause, so nothing
+	/// raises it.
+	/// </summary>
+#pragma warning disable CS0067
+	public event TweenNotification TweenPaused;
+#pragma warning restore CS0067
+
+	public event TweenNotification TweenReset;
+
+	public event TweenNotification TweenCompleted;
+
+	#endregion
+
+	#region Members
+
+	/// <summary>
+	/// The members played by the last Play that have not completed yet.
+	/// </summary>
+	private readonly List<dfTween> running = new List<dfTween>();
+
+	/// <summary>
+	/// The member tweens (the host's part fills the list).
+	/// </summary>
+	public List<dfTween> Tweens { get; } = new List<dfTween>();
+
+	/// <summary>
+	/// Whether Start plays the group.
+	/// </summary>
+	public bool AutoStart { get; set; }
+
+	/// <summary>
+	/// Whether a member is playing.
+	/// </summary>
+	public override bool IsPlaying
+	{
+		get { return this.Tweens.Exists( tween => tween.IsPlaying ); }
+	}
+
+	/// <summary>
+	/// Switches on the members named tweenName.
+	/// </summary>
+	public void EnableTween( string tweenName )
+	{
+		foreach( var tween in this.Tweens )
+		{
+			if( tween.TweenName == tweenName )
+				tween.Enable();
+		}
+	}
+
+	/// <summary>
+	/// Switches off the members named tweenName.
+	/// </summary>
+	public void DisableTween( string tweenName )
+	{
+		foreach( var tween in this.Tweens )
+		{
+			if( tween.TweenName == tweenName )
+				tween.Disable();
+		}
+	}
+
+	#endregion
+
+	#region Playback
+
+	/// <summary>
+	/// The engine's start message: plays the group when AutoStart is set.
+	/// </summary>
+	public void Start()
+	{
+		if( this.AutoStart )
+			this.Play();
+	}
+
+	/// <summary>
+	/// Plays the enabled members and raises TweenStarted; TweenCompleted follows once they have
+	/// all completed.
+	/// </summary>
+	public void Play()
+	{
+		this.Forget();
+		foreach( var tween in this.Tweens )
+		{
+			if( !tween.enabled )
+				continue;
+			tween.TweenCompleted += this.OnTweenCompleted;
+			this.running.Add( tween );
+			tween.Play();
+		}
+		this.TweenStarted?.Invoke( this );
+	}
+
+	/// <summary>
+	/// Stops the enabled members and raises TweenStopped; the group no longer waits for them.
+	/// </summary>
+	public void Stop()
+	{
+		foreach( var tween in this.Tweens )
+		{
+			if( tween.enabled )
+				tween.Stop();
+		}
+		this.Forget();
+		this.TweenStopped?.Invoke( this );
+	}
+
+	/// <summary>
+	/// Puts the enabled members back to their beginning and raises TweenReset.
+	/// </summary>
+	public void Reset()
+	{
+		foreach( var tween in this.Tweens )
+		{
+			if( tween.enabled )
+				tween.Reset();
+		}
+		this.TweenReset?.Invoke( this );
+	}
+
+	private void OnTweenCompleted( dfTweenPlayableBase sender )
+	{
+		var tween = (dfTween)sender;
+		tween.TweenCompleted -= this.OnTweenCompleted;
+		this.running.Remove( tween );
+		if( this.running.Count == 0 )
+			this.TweenCompleted?.Invoke( this );
+	}
+
+	/// <summary>
+	/// Stops waiting for the members of the last Play.
+	/// </summary>
+	private void Forget()
+	{
+		foreach( var tween in this.running )
+		{
+			tween.TweenCompleted -= this.OnTweenCompleted;
+		}
+		this.running.Clear();
+	}
+
+	#endregion
+}
