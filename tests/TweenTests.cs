@@ -132,6 +132,12 @@ public class TweenTests
 					int raised = 0;
 					target.GetType().GetEvent( RaisedBy[ method ] ).AddEventHandler( target, (TweenNotification)( sender => raised++ ) );
 					Host.SetProperty( target, "AutoStart", method == "Start" );
+					if( method == "Start" )
+					{
+						// The engine sends Start on the first frame: an AutoStart tween plays then.
+						EngineLoop.Step( 0f );
+						Assert.True( raised > 0 );
+					}
 					prepare = () => raised = 0;
 					done = () => raised > 0;
 					break;

@@ -38,6 +38,11 @@ namespace UnityEngine
 		/// Whether the component is on; the frame step passes over one that is off.
 		/// </summary>
 		public bool enabled { get; set; } = true;
+
+		/// <summary>
+		/// Whether the frame step has sent the Start message.
+		/// </summary>
+		internal bool started;
 	}
 
 	/// <summary>

@@ -48,7 +48,7 @@ namespace UnityEngine
 	{
 		/// <summary>
 		/// Runs one frame of the given length: sets Time.deltaTime, then calls Update on every
-		/// enabled behaviour of every live GameObject that has one.
+		/// enabled behaviour of every live GameObject that has one, after Start on its first frame.
 		/// </summary>
 		public static void Step( float deltaTime )
 		{
@@ -59,6 +59,11 @@ namespace UnityEngine
 				{
 					if( component is Behaviour behaviour && behaviour.enabled )
 					{
+						if( !behaviour.started )
+						{
+							behaviour.started = true;
+							GameObject.SendMessage( component, "Start" );
+						}
 						GameObject.SendMessage( component, "Update" );
 					}
 				}
