@@ -6,14 +6,10 @@ using Xunit;
 
 public class ControlTests
 {
-	private static readonly Color Red = new Color( 1f, 0f, 0f, 1f );
-	private static readonly Color Green = new Color( 0f, 1f, 0f, 1f );
-	private static readonly Color Blue = new Color( 0f, 0f, 1f, 1f );
-
 	public static IEnumerable<object[]> GetCases()
 	{
 		yield return new object[] { "Height", 1f, 2f };
-		yield return new object[] { "DisabledColor", Red, Green };
+		yield return new object[] { "DisabledColor", Host.Red, Host.Green };
 		yield return new object[] { "HotZoneScale", new Vector2( 1f, 2f ), new Vector2( 3f, 4f ) };
 		yield return new object[] { "IsEnabled", false, true };
 		yield return new object[] { "IsInteractive", false, true };
@@ -40,8 +36,8 @@ public class ControlTests
 
 	public static IEnumerable<object[]> SetCases()
 	{
-		yield return new object[] { "Color", Red, Green, Blue };
-		yield return new object[] { "DisabledColor", Red, Green, Blue };
+		yield return new object[] { "Color", Host.Red, Host.Green, Host.Blue };
+		yield return new object[] { "DisabledColor", Host.Red, Host.Green, Host.Blue };
 		yield return new object[] { "Height", 1f, 2f, 3f };
 		yield return new object[] { "HotZoneScale", new Vector2( 1f, 1f ), new Vector2( 2f, 2f ), new Vector2( 3f, 3f ) };
 		yield return new object[] { "IsEnabled", true, false, true };

@@ -16,6 +16,10 @@ internal sealed class Host : IDisposable
 {
 	public static readonly FsmEvent Fired = new FsmEvent( "fired" );
 
+	public static readonly Color Red = new Color( 1f, 0f, 0f, 1f );
+	public static readonly Color Green = new Color( 0f, 1f, 0f, 1f );
+	public static readonly Color Blue = new Color( 0f, 0f, 1f, 1f );
+
 	public readonly GameObject Owner;
 	public readonly Fsm Fsm;
 	public readonly FsmState State;

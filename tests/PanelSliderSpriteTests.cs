@@ -10,10 +10,6 @@ using Xunit;
 /// </summary>
 public class PanelSliderSpriteTests
 {
-	private static readonly Color Red = new Color( 1f, 0f, 0f, 1f );
-	private static readonly Color Green = new Color( 0f, 1f, 0f, 1f );
-	private static readonly Color Blue = new Color( 0f, 0f, 1f, 1f );
-
 	private static dfControl Make( GameObject owner, string family )
 	{
 		switch( family )
@@ -33,7 +29,7 @@ public class PanelSliderSpriteTests
 	{
 		yield return new object[] { "ScrollPanel", "AutoLayout", true, false };
 		yield return new object[] { "ScrollPanel", "AutoReset", true, false };
-		yield return new object[] { "ScrollPanel", "BackgroundColor", Red, Green };
+		yield return new object[] { "ScrollPanel", "BackgroundColor", Host.Red, Host.Green };
 		yield return new object[] { "ScrollPanel", "BackgroundSprite", "a", "b" };
 		yield return new object[] { "ScrollPanel", "CanFocus", true, false };
 		yield return new object[] { "ScrollPanel", "ScrollPosition", new Vector2( 1f, 2f ), new Vector2( 3f, 4f ) };
@@ -42,7 +38,7 @@ public class PanelSliderSpriteTests
 		yield return new object[] { "ProgressBar", "BackgroundSprite", "a", "b" };
 		yield return new object[] { "ProgressBar", "MaxValue", 2f, 3f };
 		yield return new object[] { "ProgressBar", "MinValue", 0.25f, 0.5f };
-		yield return new object[] { "ProgressBar", "ProgressColor", Red, Green };
+		yield return new object[] { "ProgressBar", "ProgressColor", Host.Red, Host.Green };
 		yield return new object[] { "ProgressBar", "ProgressSprite", "a", "b" };
 		yield return new object[] { "ProgressBar", "Value", 0.25f, 0.75f };
 		yield return new object[] { "Slider", "ThumbOffset", new Vector2( 1f, 2f ), new Vector2( 3f, 4f ) };
@@ -68,14 +64,14 @@ public class PanelSliderSpriteTests
 	{
 		yield return new object[] { "ScrollPanel", "AutoLayout", true, false, true };
 		yield return new object[] { "ScrollPanel", "AutoReset", true, false, true };
-		yield return new object[] { "ScrollPanel", "BackgroundColor", Red, Green, Blue };
+		yield return new object[] { "ScrollPanel", "BackgroundColor", Host.Red, Host.Green, Host.Blue };
 		yield return new object[] { "ScrollPanel", "BackgroundSprite", "a", "b", "c" };
 		yield return new object[] { "ScrollPanel", "ScrollPosition", new Vector2( 1f, 1f ), new Vector2( 2f, 2f ), new Vector2( 3f, 3f ) };
 		yield return new object[] { "ProgressBar", "ActAsSlider", true, false, true };
 		yield return new object[] { "ProgressBar", "BackgroundSprite", "a", "b", "c" };
 		yield return new object[] { "ProgressBar", "MaxValue", 1f, 2f, 3f };
 		yield return new object[] { "ProgressBar", "MinValue", 0f, 0.25f, 0.5f };
-		yield return new object[] { "ProgressBar", "ProgressColor", Red, Green, Blue };
+		yield return new object[] { "ProgressBar", "ProgressColor", Host.Red, Host.Green, Host.Blue };
 		yield return new object[] { "ProgressBar", "ProgressSprite", "a", "b", "c" };
 		yield return new object[] { "Slider", "StepSize", 1f, 2f, 3f };
 		yield return new object[] { "Slider", "ThumbOffset", new Vector2( 1f, 1f ), new Vector2( 2f, 2f ), new Vector2( 3f, 3f ) };

@@ -5,14 +5,10 @@ using Xunit;
 
 public class TextboxTests
 {
-	private static readonly Color Red = new Color( 1f, 0f, 0f, 1f );
-	private static readonly Color Green = new Color( 0f, 1f, 0f, 1f );
-	private static readonly Color Blue = new Color( 0f, 0f, 1f, 1f );
-
 	public static IEnumerable<object[]> GetCases()
 	{
 		yield return new object[] { "CursorBlinkTime", 0.5f, 1f };
-		yield return new object[] { "CursorColor", Red, Green };
+		yield return new object[] { "CursorColor", Host.Red, Host.Green };
 		yield return new object[] { "CursorIndex", 1, 2 };
 		yield return new object[] { "CursorWidth", 1, 2 };
 		yield return new object[] { "HideMobileInputField", true, false };
@@ -23,16 +19,16 @@ public class TextboxTests
 		yield return new object[] { "ReadOnly", true, false };
 		yield return new object[] { "SelectOnFocus", true, false };
 		yield return new object[] { "SelectedText", "ab", "cde" };
-		yield return new object[] { "SelectionBackgroundColor", Red, Green };
+		yield return new object[] { "SelectionBackgroundColor", Host.Red, Host.Green };
 		yield return new object[] { "SelectionEnd", 1, 2 };
 		yield return new object[] { "SelectionLength", 2, 3 };
 		yield return new object[] { "SelectionSprite", "a", "b" };
 		yield return new object[] { "SelectionStart", 1, 2 };
 		yield return new object[] { "Shadow", true, false };
-		yield return new object[] { "ShadowColor", Red, Green };
+		yield return new object[] { "ShadowColor", Host.Red, Host.Green };
 		yield return new object[] { "ShadowOffset", new Vector2( 1f, 2f ), new Vector2( 3f, 4f ) };
 		yield return new object[] { "Text", "a", "b" };
-		yield return new object[] { "TextColor", Red, Green };
+		yield return new object[] { "TextColor", Host.Red, Host.Green };
 		yield return new object[] { "TextScale", 1f, 2f };
 	}
 
@@ -55,7 +51,7 @@ public class TextboxTests
 	public static IEnumerable<object[]> SetCases()
 	{
 		yield return new object[] { "CursorBlinkTime", 0.5f, 1f, 2f };
-		yield return new object[] { "CursorColor", Red, Green, Blue };
+		yield return new object[] { "CursorColor", Host.Red, Host.Green, Host.Blue };
 		yield return new object[] { "CursorIndex", 1, 2, 3 };
 		yield return new object[] { "CursorWidth", 1, 2, 3 };
 		yield return new object[] { "HideMobileInputField", true, false, true };
@@ -65,15 +61,15 @@ public class TextboxTests
 		yield return new object[] { "PasswordCharacter", "*", "#", "-" };
 		yield return new object[] { "ReadOnly", true, false, true };
 		yield return new object[] { "SelectOnFocus", true, false, true };
-		yield return new object[] { "SelectionBackgroundColor", Red, Green, Blue };
+		yield return new object[] { "SelectionBackgroundColor", Host.Red, Host.Green, Host.Blue };
 		yield return new object[] { "SelectionEnd", 1, 2, 3 };
 		yield return new object[] { "SelectionSprite", "a", "b", "c" };
 		yield return new object[] { "SelectionStart", 1, 2, 3 };
 		yield return new object[] { "Shadow", true, false, true };
-		yield return new object[] { "ShadowColor", Red, Green, Blue };
+		yield return new object[] { "ShadowColor", Host.Red, Host.Green, Host.Blue };
 		yield return new object[] { "ShadowOffset", new Vector2( 1f, 1f ), new Vector2( 2f, 2f ), new Vector2( 3f, 3f ) };
 		yield return new object[] { "Text", "a", "b", "c" };
-		yield return new object[] { "TextColor", Red, Green, Blue };
+		yield return new object[] { "TextColor", Host.Red, Host.Green, Host.Blue };
 	}
 
 	[Theory]
