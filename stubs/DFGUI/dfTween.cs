@@ -37,11 +37,6 @@ public abstract class dfTween : dfTweenPlayableBase
 	public float Length { get; set; } = 1f;
 
 	/// <summary>
-	/// Whether Start plays the tween.
-	/// </summary>
-	public bool AutoStart { get; set; }
-
-	/// <summary>
 	/// Whether it is playing: from Play until Stop or completion; a paused tween still plays.
 	/// </summary>
 	public override bool IsPlaying
@@ -54,18 +49,9 @@ public abstract class dfTween : dfTweenPlayableBase
 	#region Playback
 
 	/// <summary>
-	/// The engine's start message: plays the tween when AutoStart is set.
-	/// </summary>
-	public void Start()
-	{
-		if( this.AutoStart )
-			this.Play();
-	}
-
-	/// <summary>
 	/// Plays the tween from its beginning, not paused, and raises TweenStarted.
 	/// </summary>
-	public void Play()
+	public override void Play()
 	{
 		this.elapsed = 0f;
 		this.isPaused = false;

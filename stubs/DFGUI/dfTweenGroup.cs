@@ -41,11 +41,6 @@ public class dfTweenGroup : dfTweenPlayableBase
 	public List<dfTween> Tweens { get; } = new List<dfTween>();
 
 	/// <summary>
-	/// Whether Start plays the group.
-	/// </summary>
-	public bool AutoStart { get; set; }
-
-	/// <summary>
 	/// Whether a member is playing.
 	/// </summary>
 	public override bool IsPlaying
@@ -82,19 +77,10 @@ public class dfTweenGroup : dfTweenPlayableBase
 	#region Playback
 
 	/// <summary>
-	/// The engine's start message: plays the group when AutoStart is set.
-	/// </summary>
-	public void Start()
-	{
-		if( this.AutoStart )
-			this.Play();
-	}
-
-	/// <summary>
 	/// Plays the enabled members and raises TweenStarted; TweenCompleted follows once they have
 	/// all completed.
 	/// </summary>
-	public void Play()
+	public override void Play()
 	{
 		this.Forget();
 		foreach( var tween in this.Tweens )

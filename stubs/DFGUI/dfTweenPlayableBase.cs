@@ -1,6 +1,6 @@
 // Stand-in for the GUI library's tween base (dfTweenPlayableBase) and its event handler type
-// (TweenNotification): the name, the playing state and the on/off switch that every tween and the
-// tween group share.
+// (TweenNotification): the name, the playing state, the start message and the on/off switch that
+// every tween and the tween group share.
 using UnityEngine;
 
 /// <summary>
@@ -24,6 +24,29 @@ public abstract class dfTweenPlayableBase : MonoBehaviour
 	/// Whether it is playing.
 	/// </summary>
 	public abstract bool IsPlaying { get; }
+
+	#endregion
+
+	#region Playing
+
+	/// <summary>
+	/// Whether Start plays it.
+	/// </summary>
+	public bool AutoStart { get; set; }
+
+	/// <summary>
+	/// The engine's start message: plays it when AutoStart is set.
+	/// </summary>
+	public void Start()
+	{
+		if( this.AutoStart )
+			this.Play();
+	}
+
+	/// <summary>
+	/// Plays it from its beginning and raises TweenStarted.
+	/// </summary>
+	public abstract void Play();
 
 	#endregion
 
