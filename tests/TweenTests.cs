@@ -168,8 +168,7 @@ public class TweenTests
 
 	public static IEnumerable<object[]> EventCases()
 	{
-		// The group has no pause, so nothing raises the group's TweenPaused.
-		return ActionsNamed( "Event" ).Where( names => (string)names[ 0 ] != "DFGUITweenGroupTweenPausedEvent" );
+		return ActionsNamed( "Event" );
 	}
 
 	/// <summary>

@@ -1,5 +1,5 @@
-// Stand-in for the GUI library's tween group (dfTweenGroup): it plays, stops and resets its enabled
-// member tweens together, switches members on and off by name, and tells when the members it
+// Stand-in for the GUI library's tween group (dfTweenGroup): it plays, stops, pauses and resets its
+// enabled member tweens together, switches members on and off by name, and tells when the members it
 // played have all completed.
 using System.Collections.Generic;
 
@@ -14,13 +14,7 @@ public class dfTweenGroup : dfTweenPlayableBase
 
 	public event TweenNotification TweenStopped;
 
-	/// <summary>
-	/// Declared for the actions that listen to it; this stand-in has no group pause, so nothing
-	/// raises it.
-	/// </summary>
-#pragma warning disable CS0067
 	public event TweenNotification TweenPaused;
-#pragma warning restore CS0067
 
 	public event TweenNotification TweenReset;
 
@@ -99,13 +93,19 @@ public class dfTweenGroup : dfTweenPlayableBase
 	/// </summary>
 	public void Stop()
 	{
-		foreach( var tween in this.Tweens )
-		{
-			if( tween.enabled )
-				tween.Stop();
-		}
+		this.Tweens.FindAll( tween => tween.enabled ).ForEach( tween => tween.Stop() );
 		this.Forget();
 		this.TweenStopped?.Invoke( this );
+	}
+
+	/// <summary>
+	/// Holds the enabled members where they are and raises TweenPaused (the host's part: no
+	/// action pauses a group).
+	/// </summary>
+	public void Pause()
+	{
+		this.Tweens.FindAll( tween => tween.enabled ).ForEach( tween => tween.Pause() );
+		this.TweenPaused?.Invoke( this );
 	}
 
 	/// <summary>
@@ -113,11 +113,7 @@ public class dfTweenGroup : dfTweenPlayableBase
 	/// </summary>
 	public void Reset()
 	{
-		foreach( var tween in this.Tweens )
-		{
-			if( tween.enabled )
-				tween.Reset();
-		}
+		this.Tweens.FindAll( tween => tween.enabled ).ForEach( tween => tween.Reset() );
 		this.TweenReset?.Invoke( this );
 	}
 
