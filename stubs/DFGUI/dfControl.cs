@@ -65,13 +65,7 @@ public class dfControl : MonoBehaviour
 	public bool IsEnabled
 	{
 		get { return this.isEnabled; }
-		set
-		{
-			if( value == this.isEnabled )
-				return;
-			this.isEnabled = value;
-			this.IsEnabledChanged?.Invoke( this, value );
-		}
+		set { this.SetAndRaise( ref this.isEnabled, value, this.IsEnabledChanged ); }
 	}
 
 	/// <summary>
@@ -80,13 +74,19 @@ public class dfControl : MonoBehaviour
 	public bool IsVisible
 	{
 		get { return this.isVisible; }
-		set
-		{
-			if( value == this.isVisible )
-				return;
-			this.isVisible = value;
-			this.IsVisibleChanged?.Invoke( this, value );
-		}
+		set { this.SetAndRaise( ref this.isVisible, value, this.IsVisibleChanged ); }
+	}
+
+	/// <summary>
+	/// Stores a new value in a property's field and raises the property's change event with it;
+	/// the same value again changes nothing and raises nothing.
+	/// </summary>
+	protected void SetAndRaise<T>( ref T field, T value, Action<dfControl, T> changed )
+	{
+		if( EqualityComparer<T>.Default.Equals( field, value ) )
+			return;
+		field = value;
+		changed?.Invoke( this, value );
 	}
 
 	#endregion

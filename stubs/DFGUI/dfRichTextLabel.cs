@@ -19,13 +19,7 @@ public class dfRichTextLabel : dfControl
 	public string Text
 	{
 		get { return this.text; }
-		set
-		{
-			if( value == this.text )
-				return;
-			this.text = value;
-			this.TextChanged?.Invoke( this, value );
-		}
+		set { this.SetAndRaise( ref this.text, value, this.TextChanged ); }
 	}
 
 	#endregion

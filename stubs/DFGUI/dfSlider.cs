@@ -28,13 +28,7 @@ public class dfSlider : dfControl
 	public float Value
 	{
 		get { return this.value; }
-		set
-		{
-			if( value == this.value )
-				return;
-			this.value = value;
-			this.ValueChanged?.Invoke( this, value );
-		}
+		set { this.SetAndRaise( ref this.value, value, this.ValueChanged ); }
 	}
 
 	#endregion

@@ -27,13 +27,7 @@ public class dfSprite : dfControl
 	public string SpriteName
 	{
 		get { return this.spriteName; }
-		set
-		{
-			if( value == this.spriteName )
-				return;
-			this.spriteName = value;
-			this.SpriteNameChanged?.Invoke( this, value );
-		}
+		set { this.SetAndRaise( ref this.spriteName, value, this.SpriteNameChanged ); }
 	}
 
 	#endregion

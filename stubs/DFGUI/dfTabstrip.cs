@@ -27,13 +27,7 @@ public class dfTabstrip : dfControl
 	public int SelectedIndex
 	{
 		get { return this.selectedIndex; }
-		set
-		{
-			if( value == this.selectedIndex )
-				return;
-			this.selectedIndex = value;
-			this.SelectedIndexChanged?.Invoke( this, value );
-		}
+		set { this.SetAndRaise( ref this.selectedIndex, value, this.SelectedIndexChanged ); }
 	}
 
 	#endregion
