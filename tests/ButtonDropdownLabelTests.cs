@@ -51,8 +51,7 @@ public class ButtonDropdownLabelTests
 
 	private static object[] SamplesFor( string className, string property )
 	{
-		var type = typeof( DFGUIControlGetHeight ).Assembly.GetTypes().Single( t => t.Name == className );
-		return Samples[ type.GetField( "store" + property ).FieldType ];
+		return Samples[ Host.ActionType( className ).GetField( "store" + property ).FieldType ];
 	}
 
 	[Theory]

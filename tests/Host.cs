@@ -37,8 +37,7 @@ internal sealed class Host : IDisposable
 	/// </summary>
 	public FsmStateAction Add( string className, params (string field, object value)[] fields )
 	{
-		var type = typeof( DFGUIControlGetHeight ).Assembly.GetTypes().Single( t => t.Name == className );
-		var action = this.State.AddAction( (FsmStateAction)Activator.CreateInstance( type ) );
+		var action = this.State.AddAction( (FsmStateAction)Activator.CreateInstance( ActionType( className ) ) );
 		foreach( var (field, value) in fields )
 		{
 			Set( action, field, value );
@@ -58,6 +57,14 @@ internal sealed class Host : IDisposable
 	}
 
 	#region Reflection over actions and controls
+
+	/// <summary>
+	/// The action class of that name in src/.
+	/// </summary>
+	public static Type ActionType( string className )
+	{
+		return typeof( DFGUIControlGetHeight ).Assembly.GetTypes().Single( t => t.Name == className );
+	}
 
 	private static FieldInfo Field( object action, string name )
 	{

@@ -27,7 +27,7 @@ public class TweenTests
 	/// </summary>
 	private static dfTweenPlayableBase Target( Host host, string className )
 	{
-		var type = typeof( DFGUIControlGetHeight ).Assembly.GetTypes().Single( t => t.Name == className ).GetField( "targetComponent" ).FieldType;
+		var type = Host.ActionType( className ).GetField( "targetComponent" ).FieldType;
 		if( type.IsAbstract )
 			type = typeof( dfTweenFloat );
 		var target = (dfTweenPlayableBase)typeof( GameObject ).GetMethod( "AddComponent" ).MakeGenericMethod( type ).Invoke( host.Owner, null );
