@@ -66,7 +66,7 @@ public sealed class DFGUIControlDragStartEvent : FsmStateAction
 	{
 		// Control and drag data are stored before the event is sent, so the states that react can
 		// read them.
-		_control = control;
+		_control?.Value = control;
 		_dragEvent = dragEvent;
 		if( this.broadcastEvent )
 		{

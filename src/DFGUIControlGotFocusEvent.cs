@@ -65,7 +65,7 @@ public sealed class DFGUIControlGotFocusEvent : FsmStateAction
 	private void OnEventRaised( dfControl control, dfFocusEventArgs args )
 	{
 		// Values are stored first so the states reacting to sendEvent can read them.
-		_control = control;
+		_control?.Value = control;
 		_args = args;
 		if( this.broadcastEvent )
 		{

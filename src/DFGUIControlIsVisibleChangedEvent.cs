@@ -65,8 +65,8 @@ public sealed class DFGUIControlIsVisibleChangedEvent : FsmStateAction
 	{
 		// Control and flag are stored before the event is sent, so the states that react see
 		// current values.
-		_control = control;
-		_value = value;
+		_control?.Value = control;
+		_value?.Value = value;
 		if( this.broadcastEvent )
 		{
 			PlayMakerFSM.BroadcastEvent( this.sendEvent );

@@ -65,7 +65,7 @@ public sealed class DFGUIControlKeyPressEvent : FsmStateAction
 	private void OnEventRaised( dfControl control, dfKeyEventArgs keyEvent )
 	{
 		// Values are stored first so the states reacting to sendEvent can read them.
-		_control = control;
+		_control?.Value = control;
 		_keyEvent = keyEvent;
 		if( this.broadcastEvent )
 		{

@@ -65,7 +65,7 @@ public sealed class DFGUIControlMouseDownEvent : FsmStateAction
 	{
 		// Control and mouse data are stored before the event is sent, so the states that react can
 		// read them.
-		_control = control;
+		_control?.Value = control;
 		_mouseEvent = mouseEvent;
 		if( this.broadcastEvent )
 		{

@@ -65,8 +65,8 @@ public sealed class DFGUIRichTextLabelTextChangedEvent : FsmStateAction
     {
 		// The sender and new text are stored before the event is sent, so states reacting to the
 		// event can already read them.
-		this._control = control;
-		this._value = value;
+		this._control?.Value = control;
+		this._value?.Value = value;
 
 	    if ( this.broadcastEvent )
 	    {

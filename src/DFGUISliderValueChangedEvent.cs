@@ -77,8 +77,8 @@ public sealed class DFGUISliderValueChangedEvent : FsmStateAction
     /// </summary>
     private void OnEventRaised(dfControl control, float value)
 	{
-        _control = control;
-        _value = value;
+        _control?.Value = control;
+        _value?.Value = value;
 
         // Broadcasting reaches every FSM; otherwise only this FSM receives the event.
         if (broadcastEvent)

@@ -61,8 +61,8 @@ using HutongGames.PlayMaker;
         /// </summary>
         void OnEventRaised( dfControl control, int value )
         {
-            _control = (FsmObject)control;
-            _value = value;
+            _control?.Value = control;
+            _value?.Value = value;
 
             // Broadcasting reaches every FSM; otherwise only this action's own FSM gets the event.
             if (broadcastEvent)

@@ -59,8 +59,8 @@ using HutongGames.PlayMaker;
         /// </summary>
         void OnEventRaised( dfControl control, int value )
         {
-            _control = (FsmObject)control;
-            _value = value;
+            _control?.Value = control;
+            _value?.Value = value;
 
             // Broadcast reaches all FSMs; otherwise only the owning FSM receives the event.
             if (broadcastEvent)

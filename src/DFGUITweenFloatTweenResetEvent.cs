@@ -64,7 +64,7 @@ public sealed class DFGUITweenFloatTweenResetEvent : FsmStateAction
 	{
         // This is stored before the event is sent, so the state the event leads to can already
         // read the sender.
-        _sender = sender;
+        _sender?.Value = sender;
         
 		if( broadcastEvent )
 		{

@@ -88,7 +88,7 @@ public sealed class DFGUITweenRotationTweenStoppedEvent : FsmStateAction
 	private void OnEventRaised( dfTweenPlayableBase sender )
 	{
 		
-		this._sender = sender;
+		this._sender?.Value = sender;
 		
 		if ( broadcastEvent )
 		{

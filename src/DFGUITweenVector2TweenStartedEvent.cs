@@ -88,7 +88,7 @@ public sealed class DFGUITweenVector2TweenStartedEvent : FsmStateAction
 	private void OnEventRaised( dfTweenPlayableBase sender )
 	{
 		
-		this._sender = sender;
+		this._sender?.Value = sender;
 		
 		if ( broadcastEvent )
 		{

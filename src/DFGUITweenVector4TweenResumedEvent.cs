@@ -98,7 +98,7 @@ public sealed class DFGUITweenVector4TweenResumedEvent : FsmStateAction {
 
 		// Stored before the event is sent so that any state reacting to sendEvent already sees the
 		// sender.
-		this._sender = (FsmObject)((UnityEngine.Object)sender);
+		this._sender?.Value = sender;
 
 		if (this.broadcastEvent) {
 			// Broadcast reaches every PlayMaker FSM; the other branch only reaches the FSM that

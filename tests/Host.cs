@@ -168,16 +168,27 @@ internal sealed class Host : IDisposable
 	}
 
 	/// <summary>
-	/// An event action, while its state is active, stores the sender in senderField and what the
-	/// event carried in valueField (expected, where given), then sends its event to this FSM; after
-	/// OnExit it hears nothing.
+	/// An event action, while its state is active, stores the sender in the variable bound to
+	/// senderField and what the event carried in valueField (expected, where given), then sends its
+	/// event to this FSM; after OnExit it hears nothing.
 	/// </summary>
 	public void EventJob( object sender, string className, Action raise, string senderField, string valueField, object expected = null )
 	{
 		var action = this.Add( className, ("targetComponent", sender), ("sendEvent", Fired) );
+		// The designer binds the FSM variables; those same variables must receive the values.
+		var bound = new[] { senderField, valueField }.Where( name => name != null && Field( action, name ).FieldType.GetProperty( "Value" ) != null )
+			.Select( name => (name, variable: Activator.CreateInstance( Field( action, name ).FieldType )) ).ToArray();
+		foreach( var (name, variable) in bound )
+		{
+			Set( action, name, variable );
+		}
 		this.State.OnEnter();
 		raise();
 		Assert.Same( Fired, this.Fsm.ReceivedEvents.Last() );
+		foreach( var (name, variable) in bound )
+		{
+			Assert.Same( variable, Field( action, name ).GetValue( action ) );
+		}
 		Assert.Same( sender, Get( action, senderField ) );
 		if( valueField != null )
 		{

@@ -185,14 +185,7 @@ public class TweenTests
 		{
 			var target = Target( host, className );
 			string eventName = EventName( className );
-			host.EventJob( target, className, () =>
-			{
-				// The designer binds the sender variable.
-				var listening = host.State.Actions.Last();
-				if( Host.Get( listening, "_sender" ) == null )
-					Host.Set( listening, "_sender", new FsmObject() );
-				Raise( target, eventName );
-			}, "_sender", null );
+			host.EventJob( target, className, () => Raise( target, eventName ), "_sender", null );
 			Assert.Empty( other.Fsm.ReceivedEvents );
 
 			var broadcast = other.Add( className, ("targetComponent", target), ("sendEvent", Host.Fired), ("broadcastEvent", true), ("finishWhenEventFired", true) );
@@ -328,13 +321,11 @@ public class TweenTests
 	}
 
 	/// <summary>
-	/// The group's Started, Reset and Completed actions store the sender only where the variable
-	/// is bound; unbound, it stays so and the event still goes out.
+	/// An event action stores the sender only where the variable is bound; unbound, it stays so
+	/// and the event still goes out.
 	/// </summary>
 	[Theory]
-	[InlineData( "DFGUITweenGroupTweenStartedEvent" )]
-	[InlineData( "DFGUITweenGroupTweenResetEvent" )]
-	[InlineData( "DFGUITweenGroupTweenCompletedEvent" )]
+	[MemberData( nameof( EventCases ) )]
 	public void AnUnboundSenderVariableIsLeftAlone( string className )
 	{
 		using( var host = new Host() )

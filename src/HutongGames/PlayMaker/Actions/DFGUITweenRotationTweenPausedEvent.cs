@@ -110,7 +110,7 @@ namespace HutongGames.PlayMaker.Actions
 		void OnEventRaised( dfTweenPlayableBase sender )
 		{
 			// Propagate event sender
-			this._sender = sender;
+			this._sender?.Value = sender;
 
 			// A broadcast reaches every FSM. Otherwise only the FSM that owns this action receives
 			// sendEvent.
