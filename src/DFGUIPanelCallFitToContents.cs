@@ -9,7 +9,7 @@ using UnityEngine;
 public sealed class DFGUIPanelCallFitToContents : FsmStateAction {
 	
 	[RequiredField]
-	[CheckForComponent(typeof(dfControl))]
+	[CheckForComponent(typeof(dfPanel))]
 	[Tooltip("The GameObject containing the dfPanel component")]
 	public FsmOwnerDefault target;
 

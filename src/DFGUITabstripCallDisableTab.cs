@@ -10,7 +10,7 @@ using HutongGames.PlayMaker;
 		
 		[RequiredField]
 		[Tooltip("The GameObject containing the dfTabstrip component")]
-        [CheckForComponent(typeof(dfControl))]
+        [CheckForComponent(typeof(dfTabstrip))]
         public FsmOwnerDefault target;
 
         [Tooltip("If there is more than one dfTabstrip component on the GameObject, drag the specific instance onto this slot. Leave blank otherwise.")]

@@ -12,7 +12,7 @@ public sealed class DFGUITweenFloatCallStart : FsmStateAction
 	private dfTweenFloat cachedTarget;
 	
 	[Tooltip("The GameObject containing the dfTweenFloat component")]
-	[CheckForComponent(typeof(dfControl))]
+	[CheckForComponent(typeof(dfTweenFloat))]
 	[RequiredField()]
 	public FsmOwnerDefault target;
 

@@ -23,7 +23,7 @@ public sealed class DFGUITweenGroupCallDisable : FsmStateAction
 	/// The GameObject containing the dfTweenGroup component
 	/// </summary>
 	[RequiredField]
-	[CheckForComponent(typeof(dfControl))]
+	[CheckForComponent(typeof(dfTweenGroup))]
 	[Tooltip("The GameObject containing the dfTweenGroup component")]
 	public FsmOwnerDefault target;
 

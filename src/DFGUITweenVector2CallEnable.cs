@@ -28,7 +28,7 @@ public sealed class DFGUITweenVector2CallEnable : FsmStateAction
 
 	[Tooltip( "The GameObject containing the dfTweenVector2 component" )]
 	[RequiredField]
-	[CheckForComponent( typeof( dfControl ) )]
+	[CheckForComponent( typeof( dfTweenVector2 ) )]
 	public FsmOwnerDefault target;
 
 	[Tooltip( "If there is more than one dfTweenVector2 component on the GameObject, drag the specific instance onto this slot. Leave blank otherwise.")]

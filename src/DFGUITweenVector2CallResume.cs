@@ -27,7 +27,7 @@ public sealed class DFGUITweenVector2CallResume : FsmStateAction
 	#region Fsm properties
 
 	[RequiredField]
-	[CheckForComponent( typeof( dfControl ) )]
+	[CheckForComponent( typeof( dfTweenVector2 ) )]
 	[Tooltip( "The GameObject containing the dfTweenVector2 component" )]
 	public FsmOwnerDefault target;
 

@@ -11,7 +11,7 @@ public sealed class DFGUITweenVector4CallPlay : FsmStateAction {
 	/// <summary>
 	/// The GameObject containing the dfTweenVector4 component
 	/// </summary>
-	[RequiredField, CheckForComponent( typeof( dfControl ) ), Tooltip("The GameObject containing the dfTweenVector4 component")]
+	[RequiredField, CheckForComponent( typeof( dfTweenVector4 ) ), Tooltip("The GameObject containing the dfTweenVector4 component")]
 	public FsmOwnerDefault target;
 
 	/// <summary>

@@ -17,7 +17,7 @@ namespace HutongGames.PlayMaker.Actions
 		/// </summary>
 		[RequiredField]
 		[Tooltip("The GameObject containing the dfTweenPlayableBase component")]
-		[CheckForComponentAttribute(typeof(dfControl))]
+		[CheckForComponentAttribute(typeof(dfTweenPlayableBase))]
 		public FsmOwnerDefault target;
 
 		/// <summary>

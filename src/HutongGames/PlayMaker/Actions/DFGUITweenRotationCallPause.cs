@@ -17,7 +17,7 @@ namespace HutongGames.PlayMaker.Actions
 		/// </summary>
 		[Tooltip( "The GameObject containing the dfTweenRotation component" )]
 		[RequiredField]
-		[CheckForComponentAttribute(typeof(dfControl))]
+		[CheckForComponentAttribute(typeof(dfTweenRotation))]
 		public FsmOwnerDefault target;
 
 		/// <summary>

@@ -17,7 +17,7 @@ namespace HutongGames.PlayMaker.Actions
 		/// </summary>
 		[RequiredField]
 		[Tooltip("The GameObject containing the dfTweenRotation component")]
-		[CheckForComponentAttribute(typeof(dfControl))]
+		[CheckForComponentAttribute(typeof(dfTweenRotation))]
 		public FsmOwnerDefault target;
 
 		/// <summary>
