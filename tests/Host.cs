@@ -176,18 +176,19 @@ internal sealed class Host : IDisposable
 	{
 		var action = this.Add( className, ("targetComponent", sender), ("sendEvent", Fired) );
 		// The designer binds the FSM variables; those same variables must receive the values.
-		var bound = new[] { senderField, valueField }.Where( name => name != null && Field( action, name ).FieldType.GetProperty( "Value" ) != null )
-			.Select( name => (name, variable: Activator.CreateInstance( Field( action, name ).FieldType )) ).ToArray();
-		foreach( var (name, variable) in bound )
+		var bound = new[] { senderField, valueField }.Where( name => name != null ).Select( name => Field( action, name ) )
+			.Where( field => field.FieldType.GetProperty( "Value" ) != null )
+			.Select( field => (field, variable: Activator.CreateInstance( field.FieldType )) ).ToArray();
+		foreach( var (field, variable) in bound )
 		{
-			Set( action, name, variable );
+			field.SetValue( action, variable );
 		}
 		this.State.OnEnter();
 		raise();
 		Assert.Same( Fired, this.Fsm.ReceivedEvents.Last() );
-		foreach( var (name, variable) in bound )
+		foreach( var (field, variable) in bound )
 		{
-			Assert.Same( variable, Field( action, name ).GetValue( action ) );
+			Assert.Same( variable, field.GetValue( action ) );
 		}
 		Assert.Same( sender, Get( action, senderField ) );
 		if( valueField != null )
