@@ -43,7 +43,7 @@ public sealed class DFGUIProgressBarSetActAsSlider : FsmStateAction {
 
 		cachedTarget = targetComponent ?? Fsm.GetOwnerDefaultTarget(target).GetComponent<dfProgressBar>();
 
-		// The old value must be read before line 161 overwrites it. Otherwise the restore on exit
+		// The old value must be read before the write below. Otherwise the restore on exit
 		// would just write back the new value.
 		if (resetOnExit) {
 

@@ -43,7 +43,7 @@ public sealed class DFGUIProgressBarSetBackgroundSprite : FsmStateAction {
 
 		cachedTarget = targetComponent ?? Fsm.GetOwnerDefaultTarget(target).GetComponent<dfProgressBar>();
 
-		// The old sprite name must be captured before it is overwritten on line 297. It is only
+		// The old sprite name must be captured before it is overwritten below. It is only
 		// captured when it will be restored.
 		if (resetOnExit) {
 

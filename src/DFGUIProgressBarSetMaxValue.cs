@@ -43,7 +43,7 @@ public sealed class DFGUIProgressBarSetMaxValue : FsmStateAction {
 
 		cachedTarget = targetComponent ?? Fsm.GetOwnerDefaultTarget(target).GetComponent<dfProgressBar>();
 
-		// The old maximum is captured before line 433 overwrites it. Reading it afterwards would
+		// The old maximum is captured before the write below. Reading it afterwards would
 		// make the restore a no-op.
 		if (resetOnExit) {
 

@@ -43,7 +43,7 @@ public sealed class DFGUIProgressBarSetMinValue : FsmStateAction {
 
 		cachedTarget = targetComponent ?? Fsm.GetOwnerDefaultTarget(target).GetComponent<dfProgressBar>();
 
-		// The old minimum is captured before line 569 overwrites it. Reading it afterwards would
+		// The old minimum is captured before the write below. Reading it afterwards would
 		// make the restore a no-op.
 		if (resetOnExit) {
 

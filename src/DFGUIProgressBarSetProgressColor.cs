@@ -47,7 +47,7 @@ public sealed class DFGUIProgressBarSetProgressColor : FsmStateAction {
 
 		cachedTarget = targetComponent ?? Fsm.GetOwnerDefaultTarget(target).GetComponent<dfProgressBar>();
 
-		// The old colour is captured before line 705 overwrites it, and only when it will be
+		// The old colour is captured before the write below, and only when it will be
 		// restored.
 		if (resetOnExit) {
 

@@ -43,7 +43,7 @@ public sealed class DFGUIProgressBarSetProgressSprite : FsmStateAction {
 
 		cachedTarget = targetComponent ?? Fsm.GetOwnerDefaultTarget(target).GetComponent<dfProgressBar>();
 
-		// The old sprite name is captured before line 841 overwrites it, and only when it will be
+		// The old sprite name is captured before the write below, and only when it will be
 		// restored.
 		if (resetOnExit) {
 
