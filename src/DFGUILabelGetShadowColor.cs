@@ -34,7 +34,7 @@ public sealed class DFGUILabelGetShadowColor : FsmStateAction {
 		{
 			cachedTarget 	= targetComponent ?? Fsm.GetOwnerDefaultTarget(target).GetComponent<dfLabel>();
 
-			storeShadowColor.Value = (Color) cachedTarget.ShadowColor;
+			storeShadowColor.Value = cachedTarget.ShadowColor;
 
 			if ( !everyFrame )
 				Finish();
@@ -43,7 +43,7 @@ public sealed class DFGUILabelGetShadowColor : FsmStateAction {
 		public override void OnUpdate ()
 		{
 			if ( everyFrame )
-				storeShadowColor.Value = (Color) cachedTarget.ShadowColor;
+				storeShadowColor.Value = cachedTarget.ShadowColor;
 		}
 
 		public override void OnExit ()

@@ -43,7 +43,7 @@ public sealed class DFGUILabelSetOutlineColor : FsmStateAction {
 			if ( resetOnExit )
 				_previousValue = cachedTarget.OutlineColor;
 
-			cachedTarget.OutlineColor = (Color32) storeOutlineColor.Value ;
+			cachedTarget.OutlineColor = storeOutlineColor.Value;
 
 			if ( !everyFrame )
 				Finish();
@@ -52,7 +52,7 @@ public sealed class DFGUILabelSetOutlineColor : FsmStateAction {
 		public override void OnUpdate()
 		{
 			if ( everyFrame )
-				cachedTarget.OutlineColor = (Color32) storeOutlineColor.Value ;			
+				cachedTarget.OutlineColor = storeOutlineColor.Value;			
 		}
 
 		public override void OnExit()

@@ -43,7 +43,7 @@ public sealed class DFGUILabelSetShadowColor : FsmStateAction {
 			if ( resetOnExit )
 				_previousValue = cachedTarget.ShadowColor;
 
-			cachedTarget.ShadowColor = (Color32) storeShadowColor.Value ;
+			cachedTarget.ShadowColor = storeShadowColor.Value;
 
 			if ( !everyFrame )
 				Finish();
@@ -52,7 +52,7 @@ public sealed class DFGUILabelSetShadowColor : FsmStateAction {
 		public override void OnUpdate()
 		{
 			if ( everyFrame )
-				cachedTarget.ShadowColor = (Color32) storeShadowColor.Value ;			
+				cachedTarget.ShadowColor = storeShadowColor.Value;			
 		}
 
 		public override void OnExit()

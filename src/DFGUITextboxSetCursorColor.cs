@@ -69,7 +69,7 @@ public sealed class DFGUITextboxSetCursorColor : FsmStateAction
 
         // The FsmColor value is converted to Color32, which quantises each channel to 0..255, so a
         // restored or re-read colour can differ slightly from the float input.
-        cachedTarget.CursorColor = (Color32) storeCursorColor.Value;
+        cachedTarget.CursorColor = storeCursorColor.Value;
 
         if( !everyFrame )
         {
@@ -81,7 +81,7 @@ public sealed class DFGUITextboxSetCursorColor : FsmStateAction
     {
         if( everyFrame )
         {
-            cachedTarget.CursorColor = (Color32) storeCursorColor.Value;
+            cachedTarget.CursorColor = storeCursorColor.Value;
         }
     }
 

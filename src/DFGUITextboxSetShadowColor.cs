@@ -48,8 +48,8 @@ public sealed class DFGUITextboxSetShadowColor : FsmStateAction
 		// Saved as the Color32 the property returns, so the restore writes back exactly that
 		// value.
 		if( resetOnExit ) _previousValue = cachedTarget.ShadowColor;
-		// The cast turns the float colour into Color32, so each channel is stored as a byte.
-		cachedTarget.ShadowColor = (Color32)storeShadowColor.Value;
+		// The float colour becomes a Color32, so each channel is stored as a byte.
+		cachedTarget.ShadowColor = storeShadowColor.Value;
 		
 		if( !everyFrame )
 			Finish();
@@ -59,7 +59,7 @@ public sealed class DFGUITextboxSetShadowColor : FsmStateAction
 	{
 		if( everyFrame )
 		{
-			cachedTarget.ShadowColor = (Color32)storeShadowColor.Value;
+			cachedTarget.ShadowColor = storeShadowColor.Value;
 		}
 	}
 	

@@ -46,8 +46,8 @@ public sealed class DFGUITextboxSetTextColor : FsmStateAction
 		cachedTarget = targetComponent ?? Fsm.GetOwnerDefaultTarget( target ).GetComponent<dfTextbox>();
 		// The earlier colour is captured as Color32 before it is overwritten.
 		if( resetOnExit ) _previousValue = cachedTarget.TextColor;
-		// Cast to Color32, so the channels are stored as bytes.
-		cachedTarget.TextColor = (Color32)storeTextColor.Value;
+		// Converted to Color32, so the channels are stored as bytes.
+		cachedTarget.TextColor = storeTextColor.Value;
 		
 		if( !everyFrame )
 			Finish();
@@ -57,7 +57,7 @@ public sealed class DFGUITextboxSetTextColor : FsmStateAction
 	{
 		if( everyFrame )
 		{
-			cachedTarget.TextColor = (Color32)storeTextColor.Value;
+			cachedTarget.TextColor = storeTextColor.Value;
 		}
 	}
 	
